@@ -28,34 +28,23 @@ namespace System.ServiceProcess
         {
             get
             {
-                lock (statuses)
-                {
-                    ServiceControllerStatus status;
-                    return statuses.TryGetValue(name, out status) ? status : ServiceControllerStatus.Stopped;
-                }
+                ServiceControllerStatus status;
+                return statuses.TryGetValue(name, out status) ? status : ServiceControllerStatus.Stopped;
             }
         }
 
         public void Start()
         {
-            setStatus(ServiceControllerStatus.Running);
+            statuses[name] = ServiceControllerStatus.Running;
         }
 
         public void Stop()
         {
-            setStatus(ServiceControllerStatus.Stopped);
+            statuses[name] = ServiceControllerStatus.Stopped;
         }
 
         public void Dispose()
         {
-        }
-
-        private void setStatus(ServiceControllerStatus status)
-        {
-            lock (statuses)
-            {
-                statuses[name] = status;
-            }
         }
     }
 }
