@@ -39,9 +39,9 @@ namespace tests
                 .Invoke(tray, new object[] { null, EventArgs.Empty });
         }
 
-        private static Control find<T>(Form window)
+        private static T find<T>(Form window)
         {
-            return window.Controls.OfType<T>().Cast<Control>().Single();
+            return window.Controls.OfType<T>().Single();
         }
 
         public void Dispose()
@@ -106,8 +106,8 @@ namespace tests
             Assert.Equal("Configuration", window.Text);
 
             find<TextBox>(window).Text = "K2";
-            ((ComboBox)find<ComboBox>(window)).SelectedIndex = 1;
-            ((Button)find<Button>(window)).PerformClick();
+            find<ComboBox>(window).SelectedIndex = 1;
+            find<Button>(window).PerformClick();
             Assert.True(window.IsDisposed);
             Assert.Equal(new[] { "# settings", "eh_key K2", "language es" }, File.ReadAllLines(confPath));
 
@@ -131,7 +131,7 @@ namespace tests
             string version = typeof(trayIcon).Assembly.GetName().Version.ToString();
             Assert.Contains(window.Controls.OfType<Label>(), label => label.Text == "Version " + version);
 
-            ((Button)find<Button>(window)).PerformClick();
+            find<Button>(window).PerformClick();
             Assert.True(window.IsDisposed);
             get<MenuItem>("aboutButton").PerformClick();
             Assert.True(get<Form>("aboutWindow").Visible);
