@@ -29,7 +29,6 @@ namespace tests
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             AlbevelConfigFile conf = new AlbevelConfigFile(path);
-            conf.reload();
             Assert.Null(conf.getValue("eh_key"));
 
             conf.setValue("eh_key", "K");
